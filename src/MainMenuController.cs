@@ -218,7 +218,7 @@ public class MainMenuController : MonoBehaviour
                 Application.LoadLevel("storyModeTutorial");
             } else
             {
-                Application.LoadLevel("level1OptimizedV2");
+                Application.LoadLevel("Level1OptimizedV2");
             }
         }
         else
@@ -229,7 +229,7 @@ public class MainMenuController : MonoBehaviour
             }
             else
             { 
-                 Application.LoadLevel("level1CouchOptimizedV2");
+                 Application.LoadLevel("Level1CouchOptimizedV2");
             }
         }
     }

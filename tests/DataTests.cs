@@ -1,0 +1,53 @@
+using System.IO;
+using Mono.Data.Sqlite;
+using UnityEngine;
+using Xunit;
+
+public class DataTests : GameTest {
+    DataHandler StartDataHandler() {
+        Engine.Register("data", () => {
+            GameObject go = new GameObject("DataHandler") { tag = "DataHandler" };
+            go.AddComponent<AudioSource>();
+            go.AddComponent<AudioSource>();
+            go.AddComponent<DataHandler>();
+        });
+        Engine.Start("data");
+        Engine.Step();
+        return GameObject.FindGameObjectWithTag("DataHandler").GetComponent<DataHandler>();
+    }
+
+    string Row(string stage) {
+        using (var connection = new SqliteConnection("URI=file:" + Path.Combine(dataPath, "shoot2survive.db"))) {
+            connection.Open();
+            var command = connection.CreateCommand();
+            command.CommandText = "SELECT status, highScore FROM Stages WHERE stageName = @name";
+            command.Parameters.Add(new SqliteParameter("@name", stage));
+            using (var reader = command.ExecuteReader()) {
+                reader.Read();
+                return reader.GetInt32(0) + "/" + reader.GetInt32(1);
+            }
+        }
+    }
+
+    [Fact]
+    public void FirstRunCreatesTheStagesAndUpdatesChangeTheRows() {
+        DataHandler dh = StartDataHandler();
+        Assert.True(File.Exists(Path.Combine(dataPath, "shoot2survive.db")));
+        Assert.Equal("GreenLand", dh.greenLand.getStageName());
+        Assert.Equal(1, dh.greenLand.getStageStatus());
+        Assert.Equal("DesertLand", dh.desesrtLand.getStageName());
+        Assert.Equal(0, dh.desesrtLand.getStageStatus());
+        Assert.Equal("IceLand", dh.iceLand.getStageName());
+
+        dh.currentStage = 1;
+        dh.score = 35;
+        dh.updateScore();
+        dh.updateStatus("IceLand");
+        Assert.Equal("0/35", Row("DesertLand"));
+        Assert.Equal("1/0", Row("IceLand"));
+
+        DataHandler reloaded = StartDataHandler();
+        Assert.Equal(35, reloaded.desesrtLand.getStageHighScore());
+        Assert.Equal(1, reloaded.iceLand.getStageStatus());
+    }
+}
