@@ -1,5 +1,4 @@
 using System.IO;
-using Mono.Data.Sqlite;
 using UnityEngine;
 using Xunit;
 
@@ -16,19 +15,6 @@ public class DataTests : GameTest {
         return GameObject.FindGameObjectWithTag("DataHandler").GetComponent<DataHandler>();
     }
 
-    string Row(string stage) {
-        using (var connection = new SqliteConnection("URI=file:" + Path.Combine(dataPath, "shoot2survive.db"))) {
-            connection.Open();
-            var command = connection.CreateCommand();
-            command.CommandText = "SELECT status, highScore FROM Stages WHERE stageName = @name";
-            command.Parameters.Add(new SqliteParameter("@name", stage));
-            using (var reader = command.ExecuteReader()) {
-                reader.Read();
-                return reader.GetInt32(0) + "/" + reader.GetInt32(1);
-            }
-        }
-    }
-
     [Fact]
     public void FirstRunCreatesTheStagesAndUpdatesChangeTheRows() {
         DataHandler dh = StartDataHandler();
@@ -43,11 +29,11 @@ public class DataTests : GameTest {
         dh.score = 35;
         dh.updateScore();
         dh.updateStatus("IceLand");
-        Assert.Equal("0/35", Row("DesertLand"));
-        Assert.Equal("1/0", Row("IceLand"));
 
         DataHandler reloaded = StartDataHandler();
         Assert.Equal(35, reloaded.desesrtLand.getStageHighScore());
+        Assert.Equal(0, reloaded.desesrtLand.getStageStatus());
+        Assert.Equal(0, reloaded.iceLand.getStageHighScore());
         Assert.Equal(1, reloaded.iceLand.getStageStatus());
     }
 }
