@@ -42,10 +42,11 @@ namespace UnityEngine {
     public class NavMeshAgent : Behaviour {
         public float speed = 3.5f;
         public Vector3 destination { get; private set; }
-        internal bool moving;
-        public void SetDestination(Vector3 target) { destination = target; moving = true; }
-        public void Stop() { moving = false; }
-        public void Resume() { moving = true; }
+        internal bool hasDestination, stopped;
+        /// A stopped agent keeps its new destination but stays still until resumed.
+        public void SetDestination(Vector3 target) { destination = target; hasDestination = true; }
+        public void Stop() { stopped = true; }
+        public void Resume() { stopped = false; }
     }
 
     public class Collider : Component {

@@ -163,7 +163,7 @@ namespace UnityEngine {
             Each("FixedUpdate");
             Each("Update");
             foreach (NavMeshAgent agent in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<NavMeshAgent>()).ToArray())
-                if (agent.enabled && agent.moving)
+                if (agent.enabled && agent.hasDestination && !agent.stopped)
                     agent.transform.position = Vector3.MoveTowards(agent.transform.position, agent.destination, agent.speed * frameTime);
             Triggers();
             Time.time += frameTime;
