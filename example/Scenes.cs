@@ -103,3 +103,74 @@ public static class Scenes {
         countdown.slider.maxValue = 5f;
         countdown.text = Label("countdownText", countdown.transform);
     }
+
+    static void MainMenu() {
+        MainCamera();
+        Make("MenuBunny").AddComponent<MenuRotating>().speed = 30f;
+        GameObject menu = Make("MainMenu");
+        menu.AddComponent<AudioSource>();
+        MainMenuController controller = menu.AddComponent<MainMenuController>();
+        Transform t = menu.transform;
+        controller.storyMode = Button("story", t, controller.storyEnter, controller.storyExit);
+        controller.couchMode = Button("couch", t, controller.couchEnter, controller.couchExit);
+        controller.Exit = Button("exit", t, controller.exitEnter, controller.exitExit);
+        controller.back = Button("back", t, controller.backEnter, controller.backExit);
+        controller.stage1 = Button("stage1", t, controller.stage1Enter, controller.stage1Exit);
+        controller.stage2 = Button("stage2", t, controller.stage2Enter, controller.stage2Exit);
+        controller.stage3 = Button("stage3", t, controller.stage3Enter, controller.stage3Exit);
+        controller.stage1Text = Label("stage1Text", controller.stage1.transform);
+        controller.stage2Text = Label("stage2Text", controller.stage2.transform);
+        controller.stage3Text = Label("stage3Text", controller.stage3.transform);
+        controller.stage1HighScore = Label("stage1HighScore", controller.stage1.transform);
+        controller.stage2HighScore = Label("stage2HighScore", controller.stage2.transform);
+        controller.stage3HighScore = Label("stage3HighScore", controller.stage3.transform);
+        // stage1Lock lies over the second stage button and stage2Lock over the third.
+        controller.stage1Lock = Make("stage1Lock", controller.stage2.transform);
+        controller.stage2Lock = Make("stage2Lock", controller.stage3.transform);
+        controller.slider1 = HoldSlider("slider1", t, 2f);
+        controller.slider2 = HoldSlider("slider2", t, 2f);
+        controller.slider3 = HoldSlider("slider3", t, 2f);
+        controller.slider4 = HoldSlider("slider4", t, 3f);
+        controller.slider5 = HoldSlider("slider5", t, 3f);
+        controller.slider6 = HoldSlider("slider6", t, 3f);
+        controller.slider7 = HoldSlider("slider7", t, 3f);
+        foreach (GameObject stagePanel in new[] { controller.back, controller.stage1, controller.stage2, controller.stage3 })
+            stagePanel.SetActive(false);
+    }
+
+    static void Tutorial(int gameType) {
+        MainCamera();
+        GameObject tutorial = Make("Tutorial");
+        tutorial.AddComponent<AudioSource>();
+        storyModeTutorialController controller = tutorial.AddComponent<storyModeTutorialController>();
+        controller.gameType = gameType;
+        controller.howToPlay = Label("howToPlay", tutorial.transform, "HOW TO PLAY");
+        controller.nextText = Label("nextText", tutorial.transform, "NEXT");
+        controller.nextSlider = HoldSlider("nextSlider", tutorial.transform, 3f);
+        Button("next", tutorial.transform, controller.nextEnter, controller.nextExit);
+    }
+
+    static void Death() {
+        MainCamera();
+        GameObject menu = Make("DeathMenu");
+        // Source 0 is the click of a finished hold, source 1 plays when the screen opens.
+        menu.AddComponent<AudioSource>();
+        menu.AddComponent<AudioSource>();
+        deathMenuController controller = menu.AddComponent<deathMenuController>();
+        controller.text = Label("result", menu.transform, "BUNNIES KILLED : ");
+        controller.slider1 = HoldSlider("slider1", menu.transform, 2f);
+        controller.slider2 = HoldSlider("slider2", menu.transform, 2f);
+        controller.retry = Button("retry", menu.transform, controller.retryEnter, controller.retryExit);
+        controller.mainMenu = Button("mainMenu", menu.transform, controller.mainMenuEnter, controller.mainMenuExit);
+    }
+
+    static void Win() {
+        MainCamera();
+        GameObject menu = Make("WinMenu");
+        menu.AddComponent<AudioSource>();
+        menu.AddComponent<AudioSource>();
+        youWinMenuController controller = menu.AddComponent<youWinMenuController>();
+        Label("title", menu.transform, "YOU WIN");
+        controller.slider1 = HoldSlider("slider1", menu.transform, 2f);
+        controller.cont = Button("continue", menu.transform, controller.continueEnter, controller.continueExit);
+    }
