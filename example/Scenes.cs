@@ -174,3 +174,83 @@ public static class Scenes {
         controller.slider1 = HoldSlider("slider1", menu.transform, 2f);
         controller.cont = Button("continue", menu.transform, controller.continueEnter, controller.continueExit);
     }
+
+    /// A level: the player with the Cardboard head, three towers with their guns and menus, the HUD,
+    /// perks, and the scripted waves of level 1 or the timed waves of the other levels. Story
+    /// levels (gameType 0) count kills, couch levels keep the score.
+    static void Level(int gameType, bool scripted) {
+        GameObject[] enemies = { Enemy("Bunny", 100f), Enemy("BlackBunny", 120f), Enemy("GiantBunny", 200f) };
+
+        GameObject player = Make("Player", null, "Player");
+        player.AddComponent<AudioSource>();
+        player.AddComponent<CapsuleCollider>();
+        player.AddComponent<Rigidbody>();
+        PlayerMovement movement = player.AddComponent<PlayerMovement>();
+        movement.speed = 3f;
+        movement.walkWhenLookDown = true;
+        movement.ForwardthresholdAngle = 20;
+        movement.BackwardthresholdAngle = 340;
+        movement.freezeYPosition = true;
+        GameObject head = Make("CardboardHead", player.transform, "CardboardHeadController");
+        head.AddComponent<CardboardHead>();
+        GameObject camera = MainCamera(head.transform);
+        camera.AddComponent<StereoController>();
+        camera.AddComponent<GunPointer>();
+
+        GameObject hud = Make("HUD", camera.transform);
+        PlayerHealth health = player.AddComponent<PlayerHealth>();
+        health.startingShield = 50;
+        health.healthSlider = Bar("healthSlider", hud.transform, 100f);
+        health.shieldSlider = Bar("shieldSlider", hud.transform, 50f);
+        health.healthSlider2 = Bar("healthSlider2", hud.transform, 100f);
+        health.healthSlider3 = Bar("healthSlider3", hud.transform, 100f);
+        health.damageImage = Make("damageImage", hud.transform).AddComponent<Image>();
+        health.damageImage.color = Color.clear;
+        score counter = hud.AddComponent<score>();
+        counter.gameType = gameType;
+        counter.curentkills = Label("kills", hud.transform);
+        counter.curentkills1 = Label("kills1", hud.transform);
+        counter.curentkills2 = Label("kills2", hud.transform);
+
+        Perk("HealthPerk", new Vector3(0f, 0f, 14f));
+        Perk("ShieldPerk", new Vector3(0f, 0f, 30f));
+
+        GameObject[] fenceSets = new GameObject[4], treesSets = new GameObject[4];
+        for (int n = 0; n < 4; n++) {
+            fenceSets[n] = Make("fences" + n);
+            treesSets[n] = Make("trees" + n);
+            fenceSets[n].SetActive(n < 2);
+            treesSets[n].SetActive(n < 2);
+        }
+        GameObject[] towers = { Tower("pistol", 20), Tower("shotgun", 35), Tower("machineGun", 10) };
+        for (int n = 0; n < 3; n++) TowerMenu(towers, n, fenceSets, treesSets);
+        towers[1].SetActive(false);
+        towers[2].SetActive(false);
+
+        if (scripted) {
+            // Zone k lies 8 units further on than zone k-1; the points of its wave lie 20 units off
+            // to each side, 10 units past it.
+            level1Spawner spawner = player.AddComponent<level1Spawner>();
+            spawner.enemies = enemies;
+            int[] waveOfPoint = { 1, 1, 2, 2, 3, 3, 4, 5, 5, 6, 7, 8, 9, 9, 9 };
+            spawner.spawnLocations = new GameObject[waveOfPoint.Length];
+            for (int p = 0; p < waveOfPoint.Length; p++)
+                spawner.spawnLocations[p] = Make("spawnLocation" + p, new Vector3(p % 2 == 0 ? -20f : 20f, 0f, 8f * waveOfPoint[p] + 2f));
+            for (int k = 1; k <= 9; k++) {
+                BoxCollider zone = Make("spawnTriger" + k, new Vector3(0f, 0f, 8f * (k - 1)), "spawnTriger" + k).AddComponent<BoxCollider>();
+                zone.isTrigger = true;
+                zone.radius = 3f;
+            }
+        } else {
+            Spawner spawner = Make("Spawner").AddComponent<Spawner>();
+            spawner.enemy = new[] { enemies[0] };
+            spawner.enemy1 = new[] { enemies[0], enemies[1] };
+            spawner.enemy2 = enemies;
+            spawner.spawnPos = Make("spawnPos", new Vector3(0f, 0f, 25f));
+        }
+    }
+
+    static void Perk(string tag, Vector3 position) {
+        SphereCollider collider = Make(tag, position, tag).AddComponent<SphereCollider>();
+        collider.isTrigger = true;
+    }
