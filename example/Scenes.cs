@@ -222,7 +222,7 @@ public static class Scenes {
             fenceSets[n].SetActive(n < 2);
             treesSets[n].SetActive(n < 2);
         }
-        GameObject[] towers = { Tower("pistol", 20), Tower("shotgun", 35), Tower("machineGun", 10) };
+        GameObject[] towers = { Tower("pistol", 20, 0.9f), Tower("shotgun", 50, 1.5f), Tower("machineGun", 10, 0.2f) };
         for (int n = 0; n < 3; n++) TowerMenu(towers, n, fenceSets, treesSets);
         towers[1].SetActive(false);
         towers[2].SetActive(false);
@@ -254,3 +254,64 @@ public static class Scenes {
         SphereCollider collider = Make(tag, position, tag).AddComponent<SphereCollider>();
         collider.isTrigger = true;
     }
+
+    /// A tower with its gun, whose barrel the gaze pointer and the player's health find by tag.
+    static GameObject Tower(string name, int damage, float timeBetweenBullets) {
+        GameObject tower = Make(name, new Vector3(0f, 1f, 0f));
+        GameObject barrel = Make("GunBarrel", tower.transform, "GunBarrel");
+        barrel.AddComponent<ParticleSystem>();
+        barrel.AddComponent<LineRenderer>();
+        barrel.AddComponent<Light>();
+        barrel.AddComponent<AudioSource>();
+        GunShooting gun = barrel.AddComponent<GunShooting>();
+        gun.damage = damage;
+        gun.timeBetweenBullets = timeBetweenBullets;
+        gun.gun = tower;
+        return tower;
+    }
+
+    /// The in-game menu of tower n: buttons to the other towers, back to the main menu and pause.
+    static void TowerMenu(GameObject[] towers, int n, GameObject[] fenceSets, GameObject[] treesSets) {
+        GameObject menu = Make("TowerMenu", towers[n].transform);
+        menu.AddComponent<AudioSource>();
+        towerController controller = menu.AddComponent<towerController>();
+        Transform t = menu.transform;
+        controller.i = n;
+        controller.pistol = towers[0];
+        controller.shotgun = towers[1];
+        controller.machineGun = towers[2];
+        controller.fenceSets = fenceSets;
+        controller.treesSets = treesSets;
+        controller.slider1 = HoldSlider("slider1", t, 1f);
+        controller.slider2 = HoldSlider("slider2", t, 1f);
+        controller.slider3 = HoldSlider("slider3", t, 1f);
+        controller.slider4 = HoldSlider("slider4", t, 1f);
+        controller.slider5 = HoldSlider("slider5", t, 1f);
+        controller.button1 = Button("pistolButton", t, controller.t1Enter, controller.t1Exit);
+        controller.button2 = Button("shotgunButton", t, controller.t2Enter, controller.t2Exit);
+        controller.button3 = Button("machineGunButton", t, controller.t3Enter, controller.t3Exit);
+        Button("mainMenuButton", t, controller.mEnter, controller.mExit);
+        controller.pauseText = Label("pauseText", Button("pauseButton", t, controller.pEnter, controller.pExit).transform, "Pause Game");
+    }
+
+    /// An enemy prefab: it chases on its agent, attacks within reach of its trigger sphere, and
+    /// sinks when the half-second Dead clip's event calls StartSinking.
+    static GameObject Enemy(string name, float startingHealth) {
+        GameObject enemy = Make(name, null, "Enemy");
+        enemy.AddComponent<NavMeshAgent>().speed = 1f;
+        enemy.AddComponent<Rigidbody>();
+        enemy.AddComponent<CapsuleCollider>();
+        SphereCollider reach = enemy.AddComponent<SphereCollider>();
+        reach.isTrigger = true;
+        reach.radius = 1f;
+        enemy.AddComponent<AudioSource>();
+        enemy.AddComponent<AudioSource>();
+        enemy.AddComponent<Animator>().AddEvent("Dead", 0.5f, "StartSinking");
+        Make("HitParticles", enemy.transform).AddComponent<ParticleSystem>();
+        Make("Body", enemy.transform).AddComponent<SkinnedMeshRenderer>().materials = new[] { new Material(), new Material() };
+        enemy.AddComponent<EnemyHealth>().startingHealth = startingHealth;
+        enemy.AddComponent<EnemyMovement>();
+        enemy.AddComponent<EnemyAttack>();
+        return Engine.Prefab(enemy);
+    }
+}
