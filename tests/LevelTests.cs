@@ -1,0 +1,89 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class LevelTests : GameTest {
+    static Transform PlayerBody { get { return GameObject.FindGameObjectWithTag("Player").transform; } }
+
+    [Fact]
+    public void LeavingSpawnZonesArmsTheScriptedWaves() {
+        Enter("Level1OptimizedV2");
+        Do("wait 3");
+        Assert.Equal(0, Count("Bunny"));
+        Do("tilt 30", "wait 1.3", "tilt 0", "wait 0.1");
+        Assert.Equal(1, Count("Bunny"));
+        Do("wait 5.2");
+        Assert.Equal(3, Count("Bunny"));
+        Do("wait 5");
+        Assert.Equal(3, Count("Bunny"));
+    }
+
+    [Fact]
+    public void TimedWavesSpawnEveryFourSeconds() {
+        Enter("level2", 0, 1);
+        Do("wait 3.9");
+        Assert.Equal(0, Count("Bunny"));
+        Do("wait 0.2");
+        Assert.Equal(1, Count("Bunny"));
+        Do("wait 4");
+        Assert.Equal(2, Count("Bunny"));
+    }
+
+    [Fact]
+    public void EnemiesChaseAttackDieSinkAndVanish() {
+        Enter("level2", 0, 1);
+        PlayerBody.position = new Vector3(0f, 0f, 19f);
+        Do("wait 4.1");
+        GameObject bunny = GameObject.Find("Bunny");
+        Do("wait 4.8");
+        Assert.InRange(bunny.transform.position.z, 19f, 20.5f);
+        Assert.InRange(Player.currentShield, 0, 40);
+        Assert.Equal(100, Player.currentHealth);
+        Do("look Bunny 3.7");
+        Assert.Equal(1, Data.enemiesKilled);
+        Do("tilt -30", "wait 0.6");
+        Assert.True(bunny.transform.position.y < 0f);
+        Do("wait 1.9");
+        Assert.True(bunny == null);
+        Assert.Equal("level2", Scene);
+    }
+
+    [Fact]
+    public void LookingAtAnEnemyFiresTheGunUntilLookingAway() {
+        Enter("level2Couch", 1, 1);
+        Do("wait 4.1", "look Bunny 1");
+        EnemyHealth bunny = Find<EnemyHealth>("Bunny");
+        Assert.Equal(60f, bunny.currentHealth);
+        Do("wait 2");
+        Assert.Equal(60f, bunny.currentHealth);
+        Do("look Bunny 2");
+        Assert.Equal(5, Data.score);
+        Assert.Equal(0, Data.enemiesKilled);
+        Assert.Equal("Score :5", Find<Text>("kills").text);
+    }
+
+    [Fact]
+    public void EnemyTintDeepensByHealthBand() {
+        Enter("level2", 0, 1);
+        Do("wait 4.1");
+        EnemyHealth bunny = Find<EnemyHealth>("Bunny");
+        Material tint = bunny.GetComponentInChildren<SkinnedMeshRenderer>().materials[1];
+        string[] bands = { "RGBA(1.000, 1.000, 1.000, 1.000)", "RGBA(1.000, 0.686, 0.686, 1.000)", "RGBA(1.000, 0.294, 0.294, 1.000)", "RGBA(1.000, 0.000, 0.000, 1.000)" };
+        foreach (string band in bands) {
+            bunny.TakeDamage(25, Vector3.zero);
+            Assert.Equal(band, tint.color.ToString());
+        }
+        Assert.Equal(1, Data.enemiesKilled);
+    }
+
+    [Fact]
+    public void CouchAttackCostsTenAndKillsTheEnemy() {
+        Enter("level2Couch", 1, 1);
+        PlayerBody.position = new Vector3(0f, 0f, 23f);
+        Do("wait 5");
+        Assert.Equal(40, Player.currentShield);
+        Assert.Equal(100, Player.currentHealth);
+        Assert.Equal(5, Data.score);
+    }
+}
