@@ -86,4 +86,50 @@ public class LevelTests : GameTest {
         Assert.Equal(100, Player.currentHealth);
         Assert.Equal(5, Data.score);
     }
+
+    [Fact]
+    public void HeadPitchWalksForwardAndBackPastTheThresholds() {
+        Enter("Level1OptimizedV2");
+        Do("tilt 19", "wait 1");
+        Assert.Equal(0f, PlayerBody.position.z);
+        Do("tilt 21", "wait 1", "tilt 0", "wait 0.1");
+        Assert.InRange(PlayerBody.position.z, 2.9f, 3.1f);
+        Do("tilt -19", "wait 1");
+        Assert.InRange(PlayerBody.position.z, 2.9f, 3.1f);
+        Do("tilt -21", "wait 1", "tilt 0", "wait 0.1");
+        Assert.InRange(PlayerBody.position.z, -0.1f, 0.1f);
+    }
+
+    [Fact]
+    public void ShieldIsTakenBeforeHealthPerksRestoreAndZeroHealthDies() {
+        Enter("Level1OptimizedV2");
+        Player.TakeDamage(30);
+        Player.TakeDamage(30);
+        Assert.Equal(0, Player.currentShield);
+        Assert.Equal(100, Player.currentHealth);
+        Player.TakeDamage(30);
+        Assert.Equal(70, Player.currentHealth);
+        Assert.Equal(70f, Find<Slider>("healthSlider").value);
+        Do("tilt 30", "wait 11", "tilt 0", "wait 0.1");
+        Assert.Equal(95, Player.currentHealth);
+        Assert.Equal(25, Player.currentShield);
+        Assert.Null(GameObject.Find("HealthPerk"));
+        Player.TakeDamage(25);
+        Player.TakeDamage(95);
+        Do("wait 0.02");
+        Assert.Equal("Death", Scene);
+    }
+
+    [Fact]
+    public void TwentyNineKillsThroughTheNineWavesWinTheStage() {
+        Enter("Level1OptimizedV2");
+        string[] names = { "Bunny", "BlackBunny", "GiantBunny" };
+        for (int turn = 0; turn < 100 && Scene == "Level1OptimizedV2"; turn++) {
+            string target = names.FirstOrDefault(name => Count(name) > 0);
+            if (target == null) Do("tilt 30", "wait 2.7", "tilt 0");
+            else Do("look " + target + " 4", "wait 2.6");
+        }
+        Assert.Equal("win", Scene);
+        Assert.Equal(1, Data.desesrtLand.getStageStatus());
+    }
 }

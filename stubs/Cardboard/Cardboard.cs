@@ -4,12 +4,16 @@
 using System;
 using UnityEngine;
 
-/// Turns its object to the head pose while enabled; the pose is the pitch that a start sets.
+/// Turns its object toward the head pose while enabled; the pose is the pitch that a start sets.
+/// Like a head, it passes through every pitch on the way, at most turnSpeed degrees a second.
 public class CardboardHead : MonoBehaviour {
     public static float pitch;
+    public const float turnSpeed = 300f;
+    float current;
 
     void Update() {
-        transform.localRotation = Quaternion.Euler(pitch, 0f, 0f);
+        current = Mathf.MoveTowards(current, pitch, turnSpeed * Time.deltaTime);
+        transform.localRotation = Quaternion.Euler(current, 0f, 0f);
     }
 }
 

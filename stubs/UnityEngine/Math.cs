@@ -97,6 +97,9 @@ namespace UnityEngine {
     public static class Mathf {
         public static float Clamp01(float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
         public static float Round(float f) { return (float)Math.Round(f); }
+        public static float MoveTowards(float current, float target, float maxDelta) {
+            return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
+        }
         public static float PingPong(float t, float length) {
             float m = t % (2 * length);
             if (m < 0) m += 2 * length;
