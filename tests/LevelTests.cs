@@ -123,11 +123,12 @@ public class LevelTests : GameTest {
     [Fact]
     public void TwentyNineKillsThroughTheNineWavesWinTheStage() {
         Enter("Level1OptimizedV2");
+        Do("look shotgunButton 1.1", "look machineGunButton 1.1");
         string[] names = { "Bunny", "BlackBunny", "GiantBunny" };
         for (int turn = 0; turn < 100 && Scene == "Level1OptimizedV2"; turn++) {
             string target = names.FirstOrDefault(name => Count(name) > 0);
             if (target == null) Do("tilt 30", "wait 2.7", "tilt 0");
-            else Do("look " + target + " 4", "wait 2.6");
+            else Do("look " + target + " 2", "wait 2.6");
         }
         Assert.Equal("win", Scene);
         Assert.Equal(1, Data.desesrtLand.getStageStatus());
