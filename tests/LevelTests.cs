@@ -133,4 +133,46 @@ public class LevelTests : GameTest {
         Assert.Equal("win", Scene);
         Assert.Equal(1, Data.desesrtLand.getStageStatus());
     }
+
+    [Fact]
+    public void InGameMenuSwitchesTowersPausesAndReturnsSavingTheScore() {
+        Enter("Level1CouchOptimizedV2", 1, 0);
+        Do("look shotgunButton 1.1");
+        Assert.Null(GameObject.Find("pistol"));
+        Assert.NotNull(GameObject.Find("shotgun"));
+        Assert.NotNull(GameObject.Find("trees2"));
+        Assert.Null(GameObject.Find("fences0"));
+        Do("look machineGunButton 1.1");
+        Assert.Null(GameObject.Find("shotgun"));
+        Assert.NotNull(GameObject.Find("fences3"));
+        Assert.Null(GameObject.Find("trees1"));
+        Do("look pauseButton 1.1");
+        Assert.True(Data.getGamePause());
+        Assert.Equal("Resume Game", Find<Text>("pauseText").text);
+        Do("look pauseButton 1.1");
+        Assert.False(Data.getGamePause());
+        Data.score = 15;
+        Do("look mainMenuButton 1.1");
+        Assert.Equal("MainMenu", Scene);
+        Assert.Equal(15, Data.greenLand.getStageHighScore());
+        Transform spinning = GameObject.Find("MenuBunny").transform;
+        float turned = spinning.eulerAngles.y;
+        Do("wait 1");
+        Assert.Equal(30f, spinning.eulerAngles.y - turned, 1);
+    }
+
+    [Fact]
+    public void PauseStopsShootingSpawningAndChasing() {
+        Enter("level2", 0, 1);
+        Do("wait 4.1", "look pauseButton 1.1");
+        Transform bunny = GameObject.Find("Bunny").transform;
+        float z = bunny.position.z;
+        Do("look Bunny 2", "wait 5");
+        Assert.Equal(z, bunny.position.z);
+        Assert.Equal(100f, bunny.GetComponent<EnemyHealth>().currentHealth);
+        Assert.Equal(1, Count("Bunny"));
+        Do("look pauseButton 1.1");
+        Assert.True(bunny.position.z < z);
+        Assert.Equal(2, Count("Bunny"));
+    }
 }
