@@ -91,12 +91,12 @@ public class DataHandler : MonoBehaviour {
     }
 
     private void LoadLevelsData() {
-        IDbConnection dbConnection = new SqliteConnection(dbFile);
+        using IDbConnection dbConnection = new SqliteConnection(dbFile);
         dbConnection.Open();
         string sqlQuery = "SELECT * from stages";
-        IDbCommand dbCommand = new SqliteCommand(sqlQuery, (SqliteConnection)dbConnection);
+        using IDbCommand dbCommand = new SqliteCommand(sqlQuery, (SqliteConnection)dbConnection);
         dbCommand.ExecuteNonQuery();
-        IDataReader reader = dbCommand.ExecuteReader();
+        using IDataReader reader = dbCommand.ExecuteReader();
         while (reader.Read()) {
             // Rows are matched by name, and any row that is neither GreenLand nor DesertLand lands
             // in iceLand.

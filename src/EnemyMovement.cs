@@ -33,7 +33,7 @@ public class EnemyMovement : MonoBehaviour
         {
             anim.SetBool("pause", false);
             anim.SetBool("PlayerDead", true);
-            nav.Stop();
+            if (nav.enabled) nav.Stop();
             // The local flag lets the resume branch run only once, on the first frame after the
             // pause ends.
             pause = true;
@@ -41,7 +41,7 @@ public class EnemyMovement : MonoBehaviour
         else if(!dh.getGamePause() && pause){
             anim.SetBool("PlayerDead", false);
             anim.SetBool("pause", true);
-            nav.Resume();
+            if (nav.enabled) nav.Resume();
             pause = false;
         }
         if (playerHealth.currentHealth > 0 && enemyHealth.currentHealth > 0)

@@ -112,6 +112,10 @@ public class PlayerHealth : MonoBehaviour
 			currentHealth = 100;
 		}
 		healthSlider.value = currentHealth;
+		if (i == 1) {
+			healthSlider2.value = currentHealth;
+			healthSlider3.value = currentHealth;
+		}
 	}
 
 	public void increaseShield()

@@ -24,7 +24,7 @@ public class putOnVr : MonoBehaviour {
 		if (timeLeft >= 0) {
 			timeLeft -= Time.deltaTime;
 			text.text = ("") + Mathf.Round (timeLeft);
-			text.color = Color.Lerp(Color.white, Color.red, Mathf.PingPong(0, 1));
+			text.color = Color.Lerp(Color.white, Color.red, Mathf.PingPong(Time.time, 1));
 			slider.value = startTime - timeLeft;
 		} else{
 			Application.LoadLevel("MainMenu");
