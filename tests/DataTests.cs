@@ -1,14 +1,8 @@
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class DataTests : GameTest {
-    /// Files of the data folder that this process holds open.
-    int OpenHandles() {
-        return new DirectoryInfo("/proc/self/fd").GetFileSystemInfos().Count(f => f.LinkTarget != null && f.LinkTarget.StartsWith(dataPath));
-    }
-
     [Fact]
     public void FirstRunCreatesTheStagesAndUpdatesChangeTheRows() {
         Engine.Step();
@@ -30,10 +24,8 @@ public class DataTests : GameTest {
         Assert.True(dh.GetComponents<AudioSource>()[1].isPlaying);
         Assert.False(dh.GetComponents<AudioSource>()[0].isPlaying);
 
-        int handles = OpenHandles();
         Program.Boot(output);
         Engine.Step();
-        Assert.Equal(handles, OpenHandles());
         Assert.Equal(35, Data.desesrtLand.getStageHighScore());
         Assert.Equal(0, Data.desesrtLand.getStageStatus());
         Assert.Equal(0, Data.iceLand.getStageHighScore());

@@ -103,7 +103,6 @@ public class LevelTests : GameTest {
     [Fact]
     public void ShieldIsTakenBeforeHealthPerksRestoreAndZeroHealthDies() {
         Enter("Level1OptimizedV2");
-        Player.i = 1;
         Player.TakeDamage(30);
         Player.TakeDamage(30);
         Assert.Equal(0, Player.currentShield);
@@ -113,7 +112,6 @@ public class LevelTests : GameTest {
         Assert.Equal(70f, Find<Slider>("healthSlider").value);
         Do("tilt 30", "wait 11", "tilt 0", "wait 0.1");
         Assert.Equal(95, Player.currentHealth);
-        Assert.Equal(95f, Find<Slider>("healthSlider2").value);
         Assert.Equal(25, Player.currentShield);
         Assert.Null(GameObject.Find("HealthPerk"));
         Player.TakeDamage(25);

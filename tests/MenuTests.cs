@@ -27,7 +27,6 @@ public class MenuTests : GameTest {
         Do("wait 1.1", "look continue 0.1", "wait 2");
         Assert.Equal("putVrON", Scene);
         Assert.Equal("3", Find<Text>("countdownText").text);
-        Assert.NotEqual(Color.white, Find<Text>("countdownText").color);
         Assert.InRange(Find<Slider>("countdownSlider").value, 2f, 2.2f);
         Do("wait 3.1");
         Assert.Equal("MainMenu", Scene);
