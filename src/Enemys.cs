@@ -12,13 +12,12 @@ public class Enemys : MonoBehaviour {
     private int enemyAttackSpeed;
     private int enemyAttackDamage;
 
-    private Enemys(string enemyName, int enemyHealth, int enemySpeed, int enemyAttackSpeed, int enemyDamageSpeed) {
+    private Enemys(string enemyName, int enemyHealth, int enemySpeed, int enemyAttackSpeed, int enemyAttackDamage) {
         setEnemyName(enemyName);
         setEnemyHealth(enemyHealth);
         setEnemySpeed(enemySpeed);
         setEnemyAttackSpeed(enemyAttackSpeed);
-        // The last constructor argument is stored as attack damage.
-        setEnemyAttackDamage(enemyDamageSpeed);
+        setEnemyAttackDamage(enemyAttackDamage);
     }
 
     public void setEnemyName(string enemyName) {
