@@ -38,7 +38,7 @@ public class Stages
         return stageStatus;
     }
     public int getStageType() {
-        return stageType;;
+        return stageType;
     }
     public int getStageHighScore() {
         return stageHighScore;
